@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Text.Json;
 using Wave_API_Communicator.Models;
+using static Wave_API_Communicator.Models.WaveEventAction;
+using CapabilitiesList = Wave_API_Communicator.Models.WaveEventAction.DeviceAgentManifest;
 
 namespace Wave_API_Communicator.Logic
 {

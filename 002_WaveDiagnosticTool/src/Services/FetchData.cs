@@ -360,7 +360,7 @@ namespace WaveDiagnosticTool.Services
                         DateTime lastRecordingChunk2 = await GetLastRecordingChunk(device, waveEventHandler);
                         LatestRecordingDateTime = lastRecordingChunk2;
                     }
-                    Logger.LogMessage($"[DEBUG] Updated device {device.Nameid} with last recorded video to {LatestRecordingDateTime} former value was {itemToUpdate.LatestRecording}");
+                    Logger.LogMessage($"[DEBUG] Updated device {device.name} with last recorded video to {LatestRecordingDateTime} former value was {itemToUpdate.LatestRecording}");
                     itemToUpdate.LatestRecording = LatestRecordingDateTime;
                 }
                 else

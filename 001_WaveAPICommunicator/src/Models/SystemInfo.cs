@@ -1,0 +1,7 @@
+namespace Wave_API_Communicator.Models
+{
+    public class SystemInfo
+    {
+        public string name { get; set; }
+    }
+}
