@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using ElveVioLogging;
+using ArrivalNetLogging;
 using Microsoft.AspNetCore;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;

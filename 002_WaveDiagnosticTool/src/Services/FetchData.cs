@@ -10,7 +10,7 @@ using WaveDiagnosticTool.Models;
 using WaveDiagnosticTool.Models.Device;
 using Wave_API_Communicator.Models.ServerInformation;
 using Wave_API_Communicator.Models;
-using ElveVioLogging;
+using ArrivalNetLogging;
 
 namespace WaveDiagnosticTool.Services
 {

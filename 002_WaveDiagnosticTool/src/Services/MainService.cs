@@ -60,6 +60,7 @@ namespace WaveDiagnosticTool.Services
             {
                 Logger.LogMessage("[INFO] " + ex.Message + ", creating a new settings file");
                 settings = new SettingsEngine.Settings(Startup.applicationName, true);   
+                allSettings = settings.GetAllSettings();
                 allSettings.Diagnostics = new Settings.Diagnostics();
                 settings.SaveSettings(allSettings);
             }
@@ -67,6 +68,7 @@ namespace WaveDiagnosticTool.Services
             {
                 Logger.LogMessage("[INFO] " + ex.Message + ", creating a new settings file");
                 settings = new SettingsEngine.Settings(Startup.applicationName, true);
+                allSettings = settings.GetAllSettings();
                 allSettings.Diagnostics = new Settings.Diagnostics();
                 settings.SaveSettings(allSettings);
             }
