@@ -201,8 +201,7 @@ namespace WaveDiagnosticTool.Pages
 
         protected async Task Textbox1Change(string args)
         {
-            txbHardWareIDText = args;
-            await txbHardWareIDChanged(args ?? "");
+            txbSMTPServerHost = args;
         }
 
         public async Task txbWebPasswordChanged(string password)
@@ -224,8 +223,7 @@ namespace WaveDiagnosticTool.Pages
 
         protected async Task Textbox2Change(string args)
         {
-            txbLicenseText = args;
-            await txbLicenseChanged(args ?? "");
+            txbSMTPServerUsername = args;
         }
 
         protected async Task Button0Click(MouseEventArgs args)
