@@ -146,7 +146,7 @@ namespace WaveDiagnosticTool.Services
                                                 belongsToServer = wdd.belongsToServer;
                                             }
                                             offlineDevice.DateTime = DateTime.Now;
-                                            offlineDevice.ServerId = serverinfo.id;
+                                            offlineDevice.ServerId = SystemAddress;
                                             offlineDevice.ServerName = serverinfo.name;
                                             offlineDevice.SystemName = string.IsNullOrEmpty(serverinfo.siteName) ? serverinfo.name : serverinfo.siteName;
                                             offlineDevice.Id = device.id;
@@ -159,7 +159,7 @@ namespace WaveDiagnosticTool.Services
                                         {
                                             OfflineDevice offlineDevice = new OfflineDevice();
                                             offlineDevice.DateTime = DateTime.Now;
-                                            offlineDevice.ServerId = serverinfo.id;
+                                            offlineDevice.ServerId = SystemAddress;
                                             offlineDevice.ServerName = serverinfo.name;
                                             offlineDevice.SystemName = string.IsNullOrEmpty(serverinfo.siteName) ? serverinfo.name : serverinfo.siteName;
                                             offlineDevice.Id = device.id;
@@ -189,7 +189,7 @@ namespace WaveDiagnosticTool.Services
                                                         belongsToServer = wdd.belongsToServer;
                                                     }
 
-                                                    offlineDevice.ServerId = serverinfo.id;
+                                                    offlineDevice.ServerId = SystemAddress;
                                                     offlineDevice.ServerName = serverinfo.name;
                                                     offlineDevice.SystemName = string.IsNullOrEmpty(serverinfo.siteName) ? serverinfo.name : serverinfo.siteName;
                                                     offlineDevice.Status = "Recorded video missing";
@@ -214,7 +214,7 @@ namespace WaveDiagnosticTool.Services
                                         {
                                             OfflineDevice offlineDevice = new OfflineDevice();
                                             offlineDevice.DateTime = DateTime.Now;
-                                            offlineDevice.ServerId = serverinfo.id;
+                                            offlineDevice.ServerId = SystemAddress;
                                             offlineDevice.ServerName = serverinfo.name;
                                             offlineDevice.SystemName = string.IsNullOrEmpty(serverinfo.siteName) ? serverinfo.name : serverinfo.siteName;
                                             offlineDevice.Id = device.id;
@@ -232,7 +232,7 @@ namespace WaveDiagnosticTool.Services
                                                         belongsToServer = wdd.belongsToServer;
                                                     }
 
-                                                    offlineDevice.ServerId = serverinfo.id;
+                                                    offlineDevice.ServerId = SystemAddress;
                                                     offlineDevice.ServerName = serverinfo.name;
                                                     offlineDevice.SystemName = string.IsNullOrEmpty(serverinfo.siteName) ? serverinfo.name : serverinfo.siteName;
                                                     offlineDevice.Status = "Recorded video missing";
@@ -256,7 +256,7 @@ namespace WaveDiagnosticTool.Services
                             {
                                 OfflineDevice offlineDevice = new OfflineDevice();
                                 offlineDevice.DateTime = DateTime.Now;
-                                offlineDevice.ServerId = serverinfo.id;
+                                offlineDevice.ServerId = SystemAddress;
                                 offlineDevice.ServerName = serverinfo.name;
                                 offlineDevice.Id = device.id;
                                 offlineDevice.Status = "Removed";
@@ -272,10 +272,10 @@ namespace WaveDiagnosticTool.Services
                                 temporaryDevicesOfflineList.Add(new OfflineDevice  
                                 {
                                     DateTime = DateTime.Now,
-                                    ServerId = serverinfo.id,
+                                    ServerId = SystemAddress,
                                     ServerName = serverinfo.name,
                                     Id = serverinfo.id + "switch",
-                                    Status = "Switch PoE budget over limit",
+                                    Status = "Switch over power",
                                 }             
                                 );
                             }
@@ -284,7 +284,7 @@ namespace WaveDiagnosticTool.Services
                                 temporaryDevicesOfflineList.Add(new OfflineDevice
                                 {
                                     DateTime = DateTime.Now,
-                                    ServerId = serverinfo.id,
+                                    ServerId = SystemAddress,
                                     ServerName = serverinfo.name,
                                     Id = serverinfo.id + "switch",
                                     Status = "Online",
@@ -346,10 +346,10 @@ namespace WaveDiagnosticTool.Services
             // If the item exists, update it. Otherwise, add a new item to the list
             if (itemToUpdate != null)
             {
-                // The limit is (threshold*60 + 60) minutes from now. With the default that is
-                // -86340 minutes, so only a cached value older than about 60 days triggers a new
-                // query. Otherwise the cached time is returned as is.
-                if (itemToUpdate.LatestRecording < DateTime.Now.AddMinutes((recordingsThreshold * 60) + 60))
+                // The limit is the threshold less an hour: with the default 24 that is -1380
+                // minutes, so a cached value older than 23 hours triggers a new query. Otherwise
+                // the cached time is returned as is.
+                if (itemToUpdate.LatestRecording < DateTime.Now.AddMinutes(recordingsThreshold + 60))
                 {
                     DateTime lastRecordingChunk = await GetLastRecordingChunk(device, waveEventHandler);
                     LatestRecordingDateTime = lastRecordingChunk;
