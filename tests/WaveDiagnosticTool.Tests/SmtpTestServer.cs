@@ -17,7 +17,7 @@ namespace WaveDiagnosticTool.Tests
     /// each mail it receives as text. The certificate is trusted when the test assembly loads,
     /// before any TLS check reads the trusted roots, in place of the one of the run before.
     /// </summary>
-    public sealed class SmtpTestServer : MessageStore, IDisposable
+    public sealed class SmtpTestServer : IDisposable
     {
         public readonly int Port;
         public readonly ConcurrentQueue<string> Mails = new ConcurrentQueue<string>();
@@ -34,7 +34,7 @@ namespace WaveDiagnosticTool.Tests
             var options = new SmtpServerOptionsBuilder().ServerName("localhost")
                 .Endpoint(e => e.Endpoint(new IPEndPoint(IPAddress.Loopback, Port)).Certificate(certificate)).Build();
             var services = new SmtpServer.ComponentModel.ServiceProvider();
-            services.Add(this);
+            services.Add(new Store(Mails));
             _ = new SmtpServer.SmtpServer(options, services).StartAsync(cts.Token);
         }
 
@@ -54,17 +54,21 @@ namespace WaveDiagnosticTool.Tests
             store.Add(X509CertificateLoader.LoadCertificate(certificate.RawData));
         }
 
-        public override Task<SmtpResponse> SaveAsync(ISessionContext context, IMessageTransaction transaction, ReadOnlySequence<byte> buffer, CancellationToken cancellationToken)
-        {
-            // Undoes the quoted-printable transfer encoding of the body.
-            string text = Encoding.UTF8.GetString(buffer.ToArray()).Replace("=\r\n", "");
-            Mails.Enqueue(Regex.Replace(text, "=([0-9A-F]{2})", m => ((char)Convert.ToByte(m.Groups[1].Value, 16)).ToString()));
-            return Task.FromResult(SmtpResponse.Ok);
-        }
-
         public void Dispose()
         {
             cts.Cancel();
+        }
+
+        // Kept apart from the server: the session disposes a message store that is disposable.
+        private sealed class Store(ConcurrentQueue<string> mails) : MessageStore
+        {
+            public override Task<SmtpResponse> SaveAsync(ISessionContext context, IMessageTransaction transaction, ReadOnlySequence<byte> buffer, CancellationToken cancellationToken)
+            {
+                // Undoes the quoted-printable transfer encoding of the body.
+                string text = Encoding.UTF8.GetString(buffer.ToArray()).Replace("=\r\n", "");
+                mails.Enqueue(Regex.Replace(text, "=([0-9A-F]{2})", m => ((char)Convert.ToByte(m.Groups[1].Value, 16)).ToString()));
+                return Task.FromResult(SmtpResponse.Ok);
+            }
         }
     }
 }

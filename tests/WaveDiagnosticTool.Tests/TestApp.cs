@@ -26,6 +26,8 @@ namespace WaveDiagnosticTool.Tests
                 File.WriteAllText(SettingsFile, contents);
             }
             await new MainService().StartAsync(CancellationToken.None);
+            // StartConnections sets up its list of connections on its own thread.
+            await Task.Delay(500);
         }
 
         public static BunitContext Context()
