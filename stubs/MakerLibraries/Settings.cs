@@ -61,7 +61,7 @@ namespace SettingsEngine
         /// </summary>
         public Settings(string applicationName, bool createNew)
         {
-            path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), applicationName, "settings.json");
+            path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), applicationName, "settings.json");
             if (createNew || !File.Exists(path))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path));

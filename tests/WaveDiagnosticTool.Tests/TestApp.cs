@@ -10,7 +10,7 @@ namespace WaveDiagnosticTool.Tests
     /// </summary>
     public static class TestApp
     {
-        public static string SettingsFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Startup.applicationName, "settings.json");
+        public static string SettingsFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), Startup.applicationName, "settings.json");
 
         /// <summary>
         /// contents null starts on no file at all, as a first start does.
