@@ -14,13 +14,8 @@ namespace WaveDiagnosticTool.Shared
     {
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            builder.OpenComponent<RadzenDialog>(0);
-            builder.CloseComponent();
-            builder.OpenComponent<RadzenNotification>(1);
-            builder.CloseComponent();
-            builder.OpenComponent<RadzenTooltip>(2);
-            builder.CloseComponent();
-            builder.OpenComponent<RadzenContextMenu>(3);
+            // Hosts the dialogs, notifications, tooltips and context menus the services open.
+            builder.OpenComponent<RadzenComponents>(0);
             builder.CloseComponent();
             builder.OpenComponent<RadzenLayout>(4);
             builder.AddAttribute(5, "ChildContent", (RenderFragment)(layout =>
