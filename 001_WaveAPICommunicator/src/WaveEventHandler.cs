@@ -23,8 +23,6 @@ namespace WaveCommunicator
 
         private readonly string user;
         private readonly string password;
-        // Kept for the cloud connection; no call goes to it.
-        private readonly string cloudHost;
         private readonly HttpClient client;
         private static readonly JsonSerializerOptions jso = new JsonSerializerOptions
         {
@@ -35,7 +33,6 @@ namespace WaveCommunicator
         {
             user = User;
             password = Password;
-            cloudHost = CloudHost;
             // Wave servers ship a self-signed certificate, so it is accepted as it is.
             HttpClientHandler handler = new HttpClientHandler
             {
