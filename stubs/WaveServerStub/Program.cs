@@ -41,12 +41,21 @@ namespace WaveServerStub
                 ["key"] = "stub.analytics",
                 ["value"] = new JsonObject { ["supportedEventTypeIds"] = device["capabilities"].DeepClone() }
             };
+            // A device as both list calls give it, with its capabilities under key.
+            JsonNode Device(JsonObject device, string key, JsonNode capabilities) => new JsonObject
+            {
+                ["id"] = (string)device["id"],
+                ["name"] = (string)device["name"],
+                ["deviceType"] = (string)device["deviceType"],
+                ["belongsToServer"] = (string)device["server"],
+                [key] = capabilities
+            };
 
             app.MapGet("/api/getNonce", () =>
             {
                 string nonce = Convert.ToHexString(RandomNumberGenerator.GetBytes(16)).ToLowerInvariant();
                 nonces[nonce] = true;
-                return Results.Json(new { error = "0", reply = new { nonce, realm = Data()["realm"]?.GetValue<string>() ?? "VMS" } });
+                return Results.Json(new { error = "0", reply = new { nonce, realm = Realm(Data()) } });
             });
 
             // Every other call needs auth = base64(user:nonce:MD5(MD5(user:realm:password):nonce:MD5("GET:"))).
@@ -76,28 +85,15 @@ namespace WaveServerStub
 
             app.MapGet("/rest/v2/system/info", () => Results.Json(new { name = (string)Data()["systemName"] }));
 
-            app.MapGet("/rest/v2/devices", () => Results.Json(new JsonArray(Devices(Data()).Select(d => (JsonNode)new JsonObject
-            {
-                ["id"] = (string)d["id"],
-                ["name"] = (string)d["name"],
-                ["deviceType"] = (string)d["deviceType"],
-                ["belongsToServer"] = (string)d["server"],
-                ["parameters"] = new JsonObject { ["deviceAgentManifests"] = new JsonArray(Capability(d)) }
-            }).ToArray())));
+            app.MapGet("/rest/v2/devices", () => Results.Json(new JsonArray(Devices(Data())
+                .Select(d => Device(d, "parameters", new JsonObject { ["deviceAgentManifests"] = new JsonArray(Capability(d)) })).ToArray())));
 
             // The older call carries the manifests as one JSON text in addParams.
-            app.MapGet("/ec2/getCamerasEx", () => Results.Json(new JsonArray(Devices(Data()).Select(d => (JsonNode)new JsonObject
+            app.MapGet("/ec2/getCamerasEx", () => Results.Json(new JsonArray(Devices(Data()).Select(d => Device(d, "addParams", new JsonArray(new JsonObject
             {
-                ["id"] = (string)d["id"],
-                ["name"] = (string)d["name"],
-                ["deviceType"] = (string)d["deviceType"],
-                ["belongsToServer"] = (string)d["server"],
-                ["addParams"] = new JsonArray(new JsonObject
-                {
-                    ["name"] = "deviceAgentManifests",
-                    ["value"] = new JsonArray(Capability(d)).ToJsonString()
-                })
-            }).ToArray())));
+                ["name"] = "deviceAgentManifests",
+                ["value"] = new JsonArray(Capability(d)).ToJsonString()
+            }))).ToArray())));
 
             app.MapGet("/ec2/getStatusList", () => Results.Json(Devices(Data()).Select(d => new { id = (string)d["id"], status = (string)d["status"] })));
 
@@ -132,8 +128,7 @@ namespace WaveServerStub
                 {
                     return false;
                 }
-                string realm = data["realm"]?.GetValue<string>() ?? "VMS";
-                string ha1 = Md5((string)data["user"] + ":" + realm + ":" + (string)data["password"]);
+                string ha1 = Md5((string)data["user"] + ":" + Realm(data) + ":" + (string)data["password"]);
                 return parts[0] == (string)data["user"] && parts[2] == Md5(ha1 + ":" + parts[1] + ":" + Md5("GET:"));
             }
             catch (FormatException)
@@ -141,6 +136,8 @@ namespace WaveServerStub
                 return false;
             }
         }
+
+        private static string Realm(JsonObject data) => data["realm"]?.GetValue<string>() ?? "VMS";
 
         private static string Md5(string text) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text))).ToLowerInvariant();
 
