@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Text.Json.Nodes;
 using ArrivalNetLogging;
 using Bunit;
 using Microsoft.Extensions.DependencyInjection;
@@ -17,6 +18,13 @@ namespace WaveDiagnosticTool.Tests
     [Collection("Wave stand-in")]
     public class MonitoringTests
     {
+        private readonly WaveStandIn standIn;
+
+        public MonitoringTests(WaveStandIn standIn)
+        {
+            this.standIn = standIn;
+        }
+
         private static BunitContext LoggedIn()
         {
             var ctx = TestApp.Context();
@@ -57,6 +65,14 @@ namespace WaveDiagnosticTool.Tests
         public async Task ARunReportsTheSystemsProblems()
         {
             await TestApp.StartMainService();
+            // A camera on a recorder that does not answer, then one on a second recorder, last.
+            var data = JsonNode.Parse(File.ReadAllText(standIn.DataFile));
+            data["servers"].AsArray().Add(new JsonObject { ["id"] = "{5e7e0000-0000-4000-8000-000000000002}", ["name"] = "Recorder 2", ["version"] = "5.1.3" });
+            foreach (var (name, server) in new[] { ("Gate camera", "{5e7e0000-0000-4000-8000-000000000009}"), ("Yard camera", "{5e7e0000-0000-4000-8000-000000000002}") })
+            {
+                data["devices"].AsArray().Add(new JsonObject { ["id"] = name, ["name"] = name, ["deviceType"] = "Camera", ["server"] = server, ["status"] = "Offline", ["capabilities"] = new JsonArray() });
+            }
+            File.WriteAllText(standIn.DataFile, data.ToJsonString());
             var fetch = new FetchData(WaveStandIn.Address, WaveStandIn.User, WaveStandIn.Password, 24);
             // The entrance camera records now, but its cached time is 30 hours old: it is asked again.
             var cache = (List<RecordingInfo>)typeof(FetchData).GetField("cameraRecordingInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fetch);
@@ -71,12 +87,14 @@ namespace WaveDiagnosticTool.Tests
                 var entries = MainService.OfflineDevices().ToList().Where(d => d.ServerId == WaveStandIn.Address).ToDictionary(d => d.Name ?? d.Id, d => d.Status);
                 Assert.Equal("Offline", entries["Parking camera"]);
                 Assert.Equal("Recorded video missing", entries["Warehouse camera"]);
+                Assert.Equal(("Offline", "Offline"), (entries["Gate camera"], entries["Yard camera"]));
                 Assert.Equal("Switch over power", entries["{5e7e0000-0000-4000-8000-000000000001}switch"]);
-                Assert.Equal(3, entries.Count);
+                Assert.Equal(5, entries.Count);
             }
             finally
             {
                 fetch.cts.Cancel();
+                standIn.Reset();
             }
         }
 
@@ -102,6 +120,8 @@ namespace WaveDiagnosticTool.Tests
             var diagnostics = MainService.allSettings.Diagnostics;
             (diagnostics.MailServer, diagnostics.MailServerPort, diagnostics.MailServerUser) = ("localhost", smtp.Port, "diag@example.com");
             diagnostics.DiagnosticMailList.Add(new SettingsEngine.Settings.DiagnosticMailList { EmailAddress = "ops@example.com" });
+            // The server refuses the last address; the mail to the first still counts as sent.
+            diagnostics.DiagnosticMailList.Add(new SettingsEngine.Settings.DiagnosticMailList { EmailAddress = SmtpTestServer.Refused });
             MainService.OfflineDevices().Clear();
             MainService.ReportData([Entry("old-cam", "Offline", hoursAgo: 5), Entry("new-cam", "Offline", hoursAgo: 1), Entry("told-cam", "Offline", hoursAgo: 5, reported: true)]);
             var send = typeof(MainService).GetMethod("sendToMailList", BindingFlags.NonPublic | BindingFlags.Instance);

@@ -19,6 +19,10 @@ namespace WaveDiagnosticTool.Tests
     /// </summary>
     public sealed class SmtpTestServer : IDisposable
     {
+        /// <summary>
+        /// The server takes no mail for this address.
+        /// </summary>
+        public const string Refused = "refused@example.com";
         public readonly int Port;
         public readonly ConcurrentQueue<string> Mails = new ConcurrentQueue<string>();
         private static X509Certificate2 certificate;
@@ -64,6 +68,10 @@ namespace WaveDiagnosticTool.Tests
         {
             public override Task<SmtpResponse> SaveAsync(ISessionContext context, IMessageTransaction transaction, ReadOnlySequence<byte> buffer, CancellationToken cancellationToken)
             {
+                if (transaction.To.Any(to => to.User + "@" + to.Host == Refused))
+                {
+                    return Task.FromResult(SmtpResponse.MailboxUnavailable);
+                }
                 // Undoes the quoted-printable transfer encoding of the body.
                 string text = Encoding.UTF8.GetString(buffer.ToArray()).Replace("=\r\n", "");
                 mails.Enqueue(Regex.Replace(text, "=([0-9A-F]{2})", m => ((char)Convert.ToByte(m.Groups[1].Value, 16)).ToString()));

@@ -1,3 +1,6 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
@@ -17,6 +20,37 @@ namespace WaveDiagnosticTool.Tests
             Assert.NotNull(MainService.allSettings.Diagnostics);
             Assert.True(MainService.VerifyHash(MainService.allSettings.Setting.LoginPassword, "admin"));
             Assert.Contains("\"Diagnostics\"", File.ReadAllText(TestApp.SettingsFile));
+        }
+
+        [Fact]
+        public async Task TheProgramEndsWhenItIsAskedToStop()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "wave-stop-" + Guid.NewGuid());
+            Directory.CreateDirectory(Path.Combine(config, "WaveDiagnosticTool"));
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            File.WriteAllText(Path.Combine(config, "WaveDiagnosticTool", "settings.json"), "{\"Setting\":{\"WebPort\":\"" + port + "\"}}");
+            var start = new ProcessStartInfo("dotnet", "WaveDiagnosticTool.dll") { WorkingDirectory = AppContext.BaseDirectory, RedirectStandardOutput = true };
+            start.Environment["XDG_CONFIG_HOME"] = config;
+            using var program = Process.Start(start);
+            try
+            {
+                string line;
+                while ((line = await program.StandardOutput.ReadLineAsync()) != null && !line.Contains("Application started"))
+                {
+                }
+                Assert.NotNull(line);
+
+                Process.Start("kill", "-TERM " + program.Id).WaitForExit();
+                Assert.True(program.WaitForExit(20000));
+            }
+            finally
+            {
+                program.Kill(true);
+                Directory.Delete(config, true);
+            }
         }
 
         [Theory]

@@ -106,6 +106,8 @@ namespace WaveDiagnosticTool.Services
                             Status = "Online"
                         });
 
+                        // The server answering at SystemAddress, whose switch is asked below.
+                        ServerInfo thisServer = serverinfo;
                         Logger.LogMessage($"[DEBUG] Requesting device diagnostic info from server {serverinfo.systemName}");
                         List<DeviceDiagnostic> devicesDiagnostics = await waveEventHandler.GetDeviceDiagnosticsAsync();
                         List<WaveDevices> wd = new List<WaveDevices>();
@@ -139,10 +141,11 @@ namespace WaveDiagnosticTool.Services
                                             OfflineDevice offlineDevice = new OfflineDevice();
                                             // This replaces serverinfo itself, so any later entry
                                             // that does no lookup uses whichever server info was
-                                            // fetched most recently.
+                                            // fetched most recently. A server that does not answer
+                                            // keeps the info fetched before it.
                                             if (belongsToServer != wdd.belongsToServer)
                                             {
-                                                serverinfo = await waveEventHandler.GetServerInfoAsync(wdd.belongsToServer);
+                                                serverinfo = await waveEventHandler.GetServerInfoAsync(wdd.belongsToServer) ?? serverinfo;
                                                 belongsToServer = wdd.belongsToServer;
                                             }
                                             offlineDevice.DateTime = DateTime.Now;
@@ -158,6 +161,11 @@ namespace WaveDiagnosticTool.Services
                                         else if (wdd.id == device.id & device.status == "Online")
                                         {
                                             OfflineDevice offlineDevice = new OfflineDevice();
+                                            if (belongsToServer != wdd.belongsToServer)
+                                            {
+                                                serverinfo = await waveEventHandler.GetServerInfoAsync(wdd.belongsToServer) ?? serverinfo;
+                                                belongsToServer = wdd.belongsToServer;
+                                            }
                                             offlineDevice.DateTime = DateTime.Now;
                                             offlineDevice.ServerId = SystemAddress;
                                             offlineDevice.ServerName = serverinfo.name;
@@ -185,7 +193,7 @@ namespace WaveDiagnosticTool.Services
                                                 {
                                                     if (belongsToServer != wdd.belongsToServer)
                                                     {
-                                                        serverinfo = await waveEventHandler.GetServerInfoAsync(wdd.belongsToServer);
+                                                        serverinfo = await waveEventHandler.GetServerInfoAsync(wdd.belongsToServer) ?? serverinfo;
                                                         belongsToServer = wdd.belongsToServer;
                                                     }
 
@@ -228,7 +236,7 @@ namespace WaveDiagnosticTool.Services
                                                 {
                                                     if (belongsToServer != wdd.belongsToServer)
                                                     {
-                                                        serverinfo = await waveEventHandler.GetServerInfoAsync(wdd.belongsToServer);
+                                                        serverinfo = await waveEventHandler.GetServerInfoAsync(wdd.belongsToServer) ?? serverinfo;
                                                         belongsToServer = wdd.belongsToServer;
                                                     }
 
@@ -263,8 +271,8 @@ namespace WaveDiagnosticTool.Services
                                 temporaryDevicesOfflineList.Add(offlineDevice);
                             }
 
-                            // An entry is added every run under the id serverinfo.id + "switch". A
-                            // null reply is reported as Online.
+                            // An entry is added every run under the id of the answering server +
+                            // "switch". A null reply is reported as Online.
                             var wrnSwitch = await waveEventHandler.GetWRNSwitchStatusAsync();
 
                             if (wrnSwitch.reply != null && wrnSwitch.reply.isInPoeOverBudgetMode)
@@ -273,8 +281,8 @@ namespace WaveDiagnosticTool.Services
                                 {
                                     DateTime = DateTime.Now,
                                     ServerId = SystemAddress,
-                                    ServerName = serverinfo.name,
-                                    Id = serverinfo.id + "switch",
+                                    ServerName = thisServer.name,
+                                    Id = thisServer.id + "switch",
                                     Status = "Switch over power",
                                 }             
                                 );
@@ -285,8 +293,8 @@ namespace WaveDiagnosticTool.Services
                                 {
                                     DateTime = DateTime.Now,
                                     ServerId = SystemAddress,
-                                    ServerName = serverinfo.name,
-                                    Id = serverinfo.id + "switch",
+                                    ServerName = thisServer.name,
+                                    Id = thisServer.id + "switch",
                                     Status = "Online",
                                 }
                                 );

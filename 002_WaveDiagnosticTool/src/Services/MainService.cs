@@ -78,8 +78,10 @@ namespace WaveDiagnosticTool.Services
             allSettings = settings.GetAllSettings();
 
             // The connection loop never returns, so it runs on its own thread and StartAsync can
-            // finish and let the host continue starting.
+            // finish and let the host continue starting. It is a background thread, so it does not
+            // keep the process running once the host has stopped.
             Thread serviceThread = new Thread(StartConnections);
+            serviceThread.IsBackground = true;
             serviceThread.Start();
         }
 
@@ -241,16 +243,24 @@ namespace WaveDiagnosticTool.Services
                 checkinterval = 998;
                 var now = DateTime.Now;
 
-                //Check at every whole hour
-                if (now.Minute == 0 && now.Second == 0)
+                // This method is async void, so an exception that left it would end the process.
+                try
                 {
-                    await sendToMailList(false);
-                }
+                    //Check at every whole hour
+                    if (now.Minute == 0 && now.Second == 0)
+                    {
+                        await sendToMailList(false);
+                    }
 
-                //Check for weekly summary mail every whole hour but only if the day of week matches
-                if (now.Hour == allSettings.Diagnostics.SummaryMailIntervalHour && now.Minute == 0 && now.Second == 0 && (int)now.DayOfWeek == allSettings.Diagnostics.SummaryMailIntervalDay)
+                    //Check for weekly summary mail every whole hour but only if the day of week matches
+                    if (now.Hour == allSettings.Diagnostics.SummaryMailIntervalHour && now.Minute == 0 && now.Second == 0 && (int)now.DayOfWeek == allSettings.Diagnostics.SummaryMailIntervalDay)
+                    {
+                        await sendToMailList(true);
+                    }
+                }
+                catch (Exception ex)
                 {
-                    await sendToMailList(true);
+                    Logger.LogMessage("[ERROR] Mail check failed: " + ex.Message);
                 }
 
             }
@@ -293,12 +303,15 @@ namespace WaveDiagnosticTool.Services
                 Password = allSettings.Diagnostics.DefaultWavePassword;
             }
 
-            fetchData.Add(new FetchData(
-                WaveConnection,
-                User,
-                Password,
-                Recordingstime
-            ));
+            lock (lockObject)
+            {
+                fetchData.Add(new FetchData(
+                    WaveConnection,
+                    User,
+                    Password,
+                    Recordingstime
+                ));
+            }
             // Recounts servers so that the license checks see the new connection.
             UpdateAmountOfServers();
 
@@ -310,18 +323,22 @@ namespace WaveDiagnosticTool.Services
         {
 
             // Cancels the running fetch first, then drops it from the list so it stops reporting.
-            foreach (var data in fetchData)
+            // Both lists are changed under lockObject, as reports and other pages change them too.
+            lock (lockObject)
             {
-                if (data.WaveConnection == WaveConnection)
+                foreach (var data in fetchData)
                 {
-                    data.cts.Cancel();
+                    if (data.WaveConnection == WaveConnection)
+                    {
+                        data.cts.Cancel();
+                    }
                 }
-            }
 
-            fetchData.RemoveAll(fetchData => fetchData.WaveConnection == WaveConnection);
-            // Offline entries carry their connection address in ServerId, so the problems from
-            // that system disappear with it.
-            DeviceOfflineLog.RemoveAll(OfflineDevice => OfflineDevice.ServerId == WaveConnection);
+                fetchData.RemoveAll(fetchData => fetchData.WaveConnection == WaveConnection);
+                // Offline entries carry their connection address in ServerId, so the problems from
+                // that system disappear with it.
+                DeviceOfflineLog.RemoveAll(OfflineDevice => OfflineDevice.ServerId == WaveConnection);
+            }
 
             Logger.LogMessage($"[INFO] Connection to server " + WaveConnection + " closed");
             UpdateAmountOfServers();
@@ -336,6 +353,14 @@ namespace WaveDiagnosticTool.Services
             // get timestamp minus
             int mailinterval = -allSettings.Diagnostics.AlertMailInterval;
             bool hasBeenSent = false;
+            // Copies taken under lockObject, as reports may change the log while the mails go out.
+            List<OfflineDevice> allDevices;
+            List<OfflineDevice> alertDevices;
+            lock (lockObject)
+            {
+                allDevices = DeviceOfflineLog.ToList();
+                alertDevices = DeviceOfflineLog.Where(d => !d.HasBeenReported).Where(e => e.DateTime < DateTime.Now.AddHours(mailinterval)).ToList();
+            }
 
             // Send email:
             foreach (var mail in allSettings.Diagnostics.DiagnosticMailList)
@@ -346,11 +371,11 @@ namespace WaveDiagnosticTool.Services
                 // The weekly summary contains the whole log, including entries already reported.
                 if (weekly)
                 {
-                    if (DeviceOfflineLog.Count > 0)
+                    if (allDevices.Count > 0)
                     {
-                        var sendMail = await mailsender.Send(DeviceOfflineLog, mail.EmailAddress, allSettings.Diagnostics, "Weekly video system report", false);
-                        hasBeenSent = sendMail;
-                        if (!hasBeenSent)
+                        var sendMail = await mailsender.Send(allDevices, mail.EmailAddress, allSettings.Diagnostics, "Weekly video system report", false);
+                        hasBeenSent |= sendMail;
+                        if (!sendMail)
                         {
                             Logger.LogMessage($"[WARNING] Email was not sent because of a failure");
                         }
@@ -364,11 +389,11 @@ namespace WaveDiagnosticTool.Services
                 {
                     // The hourly alert covers only unreported entries that are older than the
                     // alert interval, so short outages that recover sooner are never mailed.
-                    if (DeviceOfflineLog.Where(d => !d.HasBeenReported).Where(e => e.DateTime < DateTime.Now.AddHours(mailinterval)).ToList().Count > 0)
+                    if (alertDevices.Count > 0)
                     {
-                        var sendMail = await mailsender.Send(DeviceOfflineLog.Where(d => !d.HasBeenReported).Where(e => e.DateTime < DateTime.Now.AddHours(mailinterval)).ToList(), mail.EmailAddress, allSettings.Diagnostics, "Video system problem alert", false);
-                        hasBeenSent = sendMail;
-                        if (!hasBeenSent)
+                        var sendMail = await mailsender.Send(alertDevices, mail.EmailAddress, allSettings.Diagnostics, "Video system problem alert", false);
+                        hasBeenSent |= sendMail;
+                        if (!sendMail)
                         {
                             Logger.LogMessage($"[WARNING] Email was not sent because of a failure");
                         }
@@ -385,9 +410,9 @@ namespace WaveDiagnosticTool.Services
 
             if (hasBeenSent)
             {
-                // Once marked, an entry is not included in hourly alerts again. It stays in the
-                // log until the device reports Online or Removed.
-                foreach (var offlineDevice in DeviceOfflineLog.Where(d => !d.HasBeenReported).Where(e => e.DateTime < DateTime.Now.AddHours(mailinterval)))
+                // Marked once any address got the mail. Once marked, an entry is not included in
+                // hourly alerts again. It stays in the log until the device reports Online or Removed.
+                foreach (var offlineDevice in alertDevices)
                 {
                     Logger.LogMessage($"[WARNING] Device {offlineDevice.Name} - {offlineDevice.Id} in server {offlineDevice.ServerName} from system {offlineDevice.SystemName} has been {offlineDevice.Status} since {offlineDevice.DateTime}");
 
@@ -452,7 +477,9 @@ namespace WaveDiagnosticTool.Services
         private static async Task<int> UpdateAmountOfServers()
         {
             List<string> serverlist = new List<string>();
-            serverList = new List<Server>();
+            // Filled apart and put in place at the end, so the web page never reads a list that is
+            // still being filled.
+            List<Server> newServerList = new List<Server>();
 
             if (allSettings.Diagnostics == null)
             {
@@ -483,7 +510,7 @@ namespace WaveDiagnosticTool.Services
                     Name = systemInfo.name,
                     SystemAddress = dc.WaveConnection
                 };
-                serverList.Add(tempServer);
+                newServerList.Add(tempServer);
 
                 var DeviceList = await WaveConnection.GetDevicesAsync();
                 foreach (var device in DeviceList)
@@ -496,6 +523,7 @@ namespace WaveDiagnosticTool.Services
 
             }
 
+            serverList = newServerList;
             amountOfServers = serverlist.Count;
             return serverlist.Count;
 

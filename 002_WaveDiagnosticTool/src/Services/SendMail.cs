@@ -136,13 +136,13 @@ namespace WaveDiagnosticTool.Services
 
             // EnableSsl makes SmtpClient require TLS on the connection, so the server must support
             // it on this port.
-            SmtpClient client = new SmtpClient(settings.MailServer, settings.MailServerPort);
+            using SmtpClient client = new SmtpClient(settings.MailServer, settings.MailServerPort);
             client.Credentials = new NetworkCredential(settings.MailServerUser, settings.MailServerPassword);
             client.EnableSsl = true;
 
             // The login user also serves as the sender address, so it must be a valid mail
             // address.
-            MailMessage message = new MailMessage(
+            using MailMessage message = new MailMessage(
                 settings.MailServerUser, // = sender's address
                 recepient, // = recepient's address
                 subject, // = subject
