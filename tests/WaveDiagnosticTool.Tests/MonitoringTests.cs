@@ -149,6 +149,22 @@ namespace WaveDiagnosticTool.Tests
 
             Logger.LogMessage("[INFO] A line for the log page");
             page.WaitForAssertion(() => Assert.Contains("A line for the log page", page.Markup));
+
+            using var visitor = TestApp.Context();
+            Assert.DoesNotContain("A line for the log page", visitor.Render<Pages.Log>().Markup);
+        }
+
+        [Fact]
+        public async Task ClosedPagesStopTheirRefresh()
+        {
+            await TestApp.StartMainService();
+            var ctx = LoggedIn();
+            var timer = (Timer)typeof(Pages.DeviceListComponent).GetField("_timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ctx.Render<Pages.DeviceList>().Instance);
+            var periodicTimer = (PeriodicTimer)typeof(Pages.EditConnectionsComponent).GetField("_periodicTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ctx.Render<Pages.EditConnections>().Instance);
+
+            await ctx.DisposeAsync();
+            Assert.False(timer.Change(Timeout.Infinite, Timeout.Infinite));
+            Assert.False(await periodicTimer.WaitForNextTickAsync());
         }
     }
 }

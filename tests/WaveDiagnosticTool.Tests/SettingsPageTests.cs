@@ -23,7 +23,7 @@ namespace WaveDiagnosticTool.Tests
         }
 
         [Fact]
-        public async Task SaveStoresEveryFieldAndRefusesAnEmptyWebPassword()
+        public async Task SaveStoresEveryFieldAndRefusesAnEmptyWebPasswordOrAPortThatIsNoNumber()
         {
             var (ctx, page) = await OpenSettings();
             using var _ = ctx;
@@ -49,6 +49,12 @@ namespace WaveDiagnosticTool.Tests
             Assert.Equal(before, File.ReadAllText(TestApp.SettingsFile));
 
             page.Find("input[name=Password0]").Change("newpass");
+            page.Find("input[name=Textbox3]").Change("25x");
+            Button(page, "Save").Click();
+            Assert.Contains("SMTP port must be a number", page.Markup);
+            Assert.Equal(before, File.ReadAllText(TestApp.SettingsFile));
+
+            page.Find("input[name=Textbox3]").Change("2525");
             Button(page, "Save").Click();
             var saved = new SettingsEngine.Settings(Startup.applicationName, false).GetAllSettings();
             Assert.Equal(("KEY-1", "8181"), (saved.Setting.LicenseKey, saved.Setting.WebPort));
@@ -57,6 +63,53 @@ namespace WaveDiagnosticTool.Tests
             Assert.Equal(("camuser", "campass", 5, 48, 3, 18), (d.DefaultWaveUser, d.DefaultWavePassword, d.AlertMailInterval, d.Recordingstime, d.SummaryMailIntervalDay, d.SummaryMailIntervalHour));
             Assert.Equal(("smtp.local", 2525, "diag@example.com", "smtppw"), (d.MailServer, d.MailServerPort, d.MailServerUser, d.MailServerPassword));
             Assert.Equal(["ops@example.com"], d.DiagnosticMailList.Select(m => m.EmailAddress));
+        }
+
+        [Fact]
+        public async Task SettingsReadWithoutADiagnosticsSectionCanBeEditedAndSaved()
+        {
+            await TestApp.StartMainService();
+            File.WriteAllText(TestApp.SettingsFile, File.ReadAllText(TestApp.SettingsFile).Replace("\"Diagnostics\"", "\"Unused\""));
+            MainService.GetAllSettings();
+            using var ctx = TestApp.Context();
+            ctx.Services.GetRequiredService<LoginState>().SetLogin(true, "admin", "admin");
+            var page = ctx.Render<Pages.Settings>();
+
+            page.Find("input[name=TxbConnectionUserName]").Change("camuser");
+            page.Find("input[name=Textbox3]").Change("2525");
+            Button(page, "Save").Click();
+            var saved = new SettingsEngine.Settings(Startup.applicationName, false).GetAllSettings().Diagnostics;
+            Assert.Equal(("camuser", 2525), (saved.DefaultWaveUser, saved.MailServerPort));
+        }
+
+        [Fact]
+        public async Task TestMailGoesToEveryAddressAndAFailureIsLogged()
+        {
+            using var smtp = new SmtpTestServer();
+            var (ctx, page) = await OpenSettings();
+            using var _ = ctx;
+            var unhandled = new List<object>();
+            ctx.Renderer.UnhandledSynchronizationException += (sender, e) => unhandled.Add(e.ExceptionObject);
+            page.Find("input[name=Textbox1]").Change("localhost");
+            page.Find("input[name=Textbox3]").Change(smtp.Port.ToString());
+            foreach (string address in new[] { "ops@example.com", "boss@example.com" })
+            {
+                page.Find("input[name=Textbox4]").Change(address);
+                Button(page, "Add").Click();
+            }
+
+            // A user name that is no mail address can't be the sender.
+            page.Find("input[name=Textbox2]").Change("smtpuser");
+            Button(page, "Save").Click();
+            Button(page, "Test mail").Click();
+            page.WaitForAssertion(() => Assert.Contains(ArrivalNetLogging.Logger.GetLogEvents().ToList(), e => e.LogText.StartsWith("[ERROR] Test mail was not sent")));
+            Assert.Empty(unhandled);
+
+            page.Find("input[name=Textbox2]").Change("diag@example.com");
+            Button(page, "Save").Click();
+            Button(page, "Test mail").Click();
+            page.WaitForAssertion(() => Assert.Equal(2, smtp.Mails.Count));
+            Assert.All(smtp.Mails, m => Assert.Contains("Subject: Test email from Wave Diagnostic Tool", m));
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace WaveDiagnosticTool.Pages
     /// Page that lists the shared problem-device log. Visitors who are not logged in are sent to
     /// the login page first.
     /// </summary>
-    public class DeviceListComponent : ComponentBase
+    public class DeviceListComponent : ComponentBase, IDisposable
     {
         public List<OfflineDevice> OfflineDevices { get; set; }
         private Timer _timer;
@@ -98,7 +98,7 @@ namespace WaveDiagnosticTool.Pages
         protected NotificationService NotificationService { get; set; }
         protected async System.Threading.Tasks.Task Button0Click(Microsoft.AspNetCore.Components.Web.MouseEventArgs args)
         {
-            ReloadPage();
+            await ReloadPage();
         }
 
         protected RadzenDataGrid<WaveDiagnosticTool.Models.OfflineDevice> datagrid0;

@@ -89,8 +89,8 @@ public class EditConnections : EditConnectionsComponent
                 connections.OpenComponent<RadzenButton>(42);
                 connections.AddComponentParameter(43, "Style", "background-color: #ec3b15; width: 85px");
                 connections.AddComponentParameter(44, "Text", "Delete");
-                // Delete shows no confirmation here. Any guard against an empty selection has to
-                // live in Button1Click.
+                // Delete shows no confirmation here. The guard against an empty selection lives
+                // in DeleteConnection.
                 connections.AddComponentParameter(45, "Click", EventCallback.Factory.Create<MouseEventArgs>(this, Button1Click));
                 connections.CloseComponent();
                 connections.AddMarkupContent(46, "\n                ");

@@ -14,7 +14,7 @@ namespace WaveDiagnosticTool.Pages
     /// Code-behind for the connections page: adds and removes monitored connections in the shared
     /// settings and keeps the license label and grid current.
     /// </summary>
-    public class EditConnectionsComponent : ComponentBase
+    public class EditConnectionsComponent : ComponentBase, IDisposable
     {
         [Inject]
         protected IJSRuntime JSRuntime { get; set; }
@@ -105,8 +105,12 @@ namespace WaveDiagnosticTool.Pages
         public async Task DeleteConnection()
         {
             // Removes every entry whose WaveConnection matches the current hostname, so duplicates
-            // go together; an empty hostname matches only entries with an empty WaveConnection.
-            Services.MainService.allSettings.Diagnostics.DiagnosticConnections.RemoveAll(connection => connection.WaveConnection == hostname);
+            // go together; when none matches, as with no row selected, nothing else is done.
+            if (Services.MainService.allSettings.Diagnostics.DiagnosticConnections.RemoveAll(connection => connection.WaveConnection == hostname) == 0)
+            {
+                lblSave = "Select a connection to delete";
+                return;
+            }
             Services.MainService.SaveSettings();
 
             this.DiagnosticConnections = Services.MainService.GetDiagnosticConnections();
@@ -141,6 +145,14 @@ namespace WaveDiagnosticTool.Pages
 
             }
         }
+        /// <summary>
+        /// Ends the refresh loop when the page is closed.
+        /// </summary>
+        public void Dispose()
+        {
+            _periodicTimer?.Dispose();
+        }
+
         public async Task ConnectionRowClick(Models.Connection connection)
         {
             // A row click only picks the hostname that DeleteConnection will use next.

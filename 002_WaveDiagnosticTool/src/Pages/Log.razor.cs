@@ -49,7 +49,8 @@ public class Log : LogComponent
             content.AddComponentParameter(18, "AllowVirtualization", true);
             // This is read through the type, not the instance, because logEventsPage is static. A
             // change made by one circuit is only seen by other open pages when they re-render.
-            content.AddComponentParameter(19, "Data", LogComponent.logEventsPage);
+            // A visitor who is not logged in, and is being sent to the login page, gets no rows.
+            content.AddComponentParameter(19, "Data", loginState.IsLoggedIn ? LogComponent.logEventsPage : null);
             // The loading indicator is fixed off, so slow loads show no spinner.
             content.AddComponentParameter(20, "IsLoading", false);
             content.AddComponentParameter(21, "Style", "display: flex; height: 638px");

@@ -12,7 +12,7 @@ namespace WaveDiagnosticTool.Pages
     /// <summary>
     /// Code-behind for the log page, which shows the logger's events as they arrive.
     /// </summary>
-    public class LogComponent : ComponentBase
+    public class LogComponent : ComponentBase, IDisposable
     {
         protected object datagridLog;
         [Inject]
@@ -54,6 +54,17 @@ namespace WaveDiagnosticTool.Pages
                 GetEventLog(logEvent);
             };
         }
+        /// <summary>
+        /// Lets the logger go of this page, unless a page opened later has taken its place.
+        /// </summary>
+        public void Dispose()
+        {
+            if (Logger.LogMessageEvent?.Target == this)
+            {
+                Logger.LogMessageEvent = null;
+            }
+        }
+
         public void GetEventLog(List<LogEvent> logEvent)
         {
             // Replaces the reference with the list passed by the logger instead of copying its

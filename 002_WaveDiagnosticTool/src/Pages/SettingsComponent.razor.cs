@@ -283,6 +283,12 @@ namespace WaveDiagnosticTool.Pages
                 lblSaveStatusText = "Application password can't be empty";
                 return;
             }
+            // The port is checked before anything is copied, so a refused save changes nothing.
+            if (!int.TryParse(txbSMTPServerPort, out int mailServerPort))
+            {
+                lblSaveStatusText = "SMTP port must be a number";
+                return;
+            }
             lblSaveStatusText = string.Empty;
             // Day values follow DayOfWeek numbering with Sunday as 0; -1 is the "-- Select day --"
             // entry and is stored as it is.
@@ -292,10 +298,7 @@ namespace WaveDiagnosticTool.Pages
             MainService.allSettings.Diagnostics.Recordingstime = timeOfNoRecordings;
 
             MainService.allSettings.Diagnostics.MailServer = txbSMTPServerHost;
-            // Convert.ToInt32 throws FormatException on non-numeric port text and
-            // OverflowException past int range, after the earlier fields are already written to
-            // allSettings; a null string converts to 0.
-            MainService.allSettings.Diagnostics.MailServerPort = Convert.ToInt32(txbSMTPServerPort);
+            MainService.allSettings.Diagnostics.MailServerPort = mailServerPort;
             MainService.allSettings.Diagnostics.MailServerUser = txbSMTPServerUsername;
             MainService.allSettings.Diagnostics.MailServerPassword = txbSMTPServerPassword;
             MainService.allSettings.Diagnostics.DiagnosticMailList = emails;
@@ -304,6 +307,10 @@ namespace WaveDiagnosticTool.Pages
             // handler wrote earlier.
             MainService.allSettings.Setting.LoginPassword = MainService.HashPassword(txbWebPasswordText);
             bool success = MainService.SaveSettings();
+            if (!success)
+            {
+                lblSaveStatusText = "Settings could not be saved";
+            }
         }
 
         private void PopulateSettings()
@@ -315,11 +322,11 @@ namespace WaveDiagnosticTool.Pages
             // so the save check at the top of SaveSettings_Clicked passes whenever the session
             // holds a password.
             txbWebPasswordText = loginState.password;
-            // With no Diagnostics section the page keeps its field defaults (3, 24, 06:00, no day,
-            // empty mail fields and list), and SaveSettings_Clicked would then fail when it writes
-            // into Diagnostics.
+            // With no Diagnostics section a new one is made for the fields to write into, and the
+            // page keeps its field defaults (3, 24, 06:00, no day, empty mail fields and list).
             if (MainService.allSettings.Diagnostics == null)
             {
+                MainService.allSettings.Diagnostics = new SettingsEngine.Settings.Diagnostics();
                 return;
             }
             txbConnectionUserNameText = MainService.allSettings.Diagnostics.DefaultWaveUser;
@@ -344,11 +351,19 @@ namespace WaveDiagnosticTool.Pages
 
         /// <summary>
         /// async void, so TestEmail returns before the mail is sent, and an exception from
-        /// SendTestMail is not passed back to Button0Click.
+        /// SendTestMail is not passed back to Button0Click; it is logged here, as one that left
+        /// this method would end the page's circuit.
         /// </summary>
         public async void TestEmail()
         {
-            await MainService.SendTestMail();
+            try
+            {
+                await MainService.SendTestMail();
+            }
+            catch (Exception ex)
+            {
+                ArrivalNetLogging.Logger.LogMessage("[ERROR] Test mail was not sent: " + ex.Message);
+            }
         }
 
         [Parameter(CaptureUnmatchedValues = true)]
