@@ -46,9 +46,9 @@ namespace Wave_API_Communicator.Logic
                     {
                         foreach (DeviceAgentManifest DeviceAgentManifest in device.parameters.deviceAgentManifests)
                         {
-                            // Each manifest overwrites the last, so only the final manifest's
-                            // event types remain.
-                            device.cameraCapabilities = DeviceAgentManifest.value.supportedEventTypeIds;
+                            // Each manifest adds its event types to those of the ones before.
+                            device.cameraCapabilities ??= new List<string>();
+                            device.cameraCapabilities.AddRange(DeviceAgentManifest.value.supportedEventTypeIds ?? new List<string>());
                         }
                     }
                 }
