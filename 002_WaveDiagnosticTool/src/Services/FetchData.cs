@@ -189,17 +189,9 @@ namespace WaveDiagnosticTool.Services
                                                 // the threshold, 24 hours by default. The entry's
                                                 // DateTime then carries the last recording time
                                                 // instead of now.
+                                                // The device's server was looked up above.
                                                 if (lastRecording < DateTime.Now.AddMinutes(recordingsThreshold))
                                                 {
-                                                    if (belongsToServer != wdd.belongsToServer)
-                                                    {
-                                                        serverinfo = await waveEventHandler.GetServerInfoAsync(wdd.belongsToServer) ?? serverinfo;
-                                                        belongsToServer = wdd.belongsToServer;
-                                                    }
-
-                                                    offlineDevice.ServerId = SystemAddress;
-                                                    offlineDevice.ServerName = serverinfo.name;
-                                                    offlineDevice.SystemName = string.IsNullOrEmpty(serverinfo.siteName) ? serverinfo.name : serverinfo.siteName;
                                                     offlineDevice.Status = "Recorded video missing";
                                                     offlineDevice.DateTime = lastRecording;
                                                 }
