@@ -164,7 +164,14 @@ namespace WaveDiagnosticTool.Tests
 
             await ctx.DisposeAsync();
             Assert.False(timer.Change(Timeout.Infinite, Timeout.Infinite));
-            Assert.False(await periodicTimer.WaitForNextTickAsync());
+            // The page's loop may still be ending its own wait, and a PeriodicTimer takes one wait at a time.
+            bool ticked = true;
+            for (int tries = 0; tries < 50; tries++)
+            {
+                try { ticked = await periodicTimer.WaitForNextTickAsync(); break; }
+                catch (InvalidOperationException) { await Task.Delay(100); }
+            }
+            Assert.False(ticked);
         }
     }
 }
