@@ -10,7 +10,7 @@ namespace Wave_API_Communicator.Logic
         /// </summary>
         public static string Brackets(string value)
         {
-            return value = value.Replace("{", "").Replace("}", "");
+            return value.Replace("{", "").Replace("}", "");
         }
     }
 }

@@ -22,10 +22,9 @@ namespace Wave_API_Communicator.Logic
             string hash1 = GetMd5Hex(userName + ":" + realm + ":" + password);
             string hash2 = GetMd5Hex("GET:");
 
-            string resonse = GetMd5Hex(hash1 + ":" + nonce + ":" + hash2);
+            string response = GetMd5Hex(hash1 + ":" + nonce + ":" + hash2);
 
-            string utf8 = System.Convert.ToBase64String(Encoding.UTF8.GetBytes(userName + ":" + nonce + ":" + resonse));
-            return utf8;
+            return System.Convert.ToBase64String(Encoding.UTF8.GetBytes(userName + ":" + nonce + ":" + response));
         }
 
         /// <summary>
@@ -33,14 +32,14 @@ namespace Wave_API_Communicator.Logic
         /// </summary>
         public static string GetMd5Hex(string data)
         {
-            byte[] data1 = Encoding.UTF8.GetBytes(data);
-            byte[] data3 = MD5.Create().ComputeHash(data1);
+            byte[] bytes = Encoding.UTF8.GetBytes(data);
+            byte[] hash = MD5.Create().ComputeHash(bytes);
 
             StringBuilder sBuilder = new StringBuilder();
 
-            for (int i = 0; i < data3.Length; i++)
+            for (int i = 0; i < hash.Length; i++)
             {
-                sBuilder.Append(data3[i].ToString("x2").ToLower());
+                sBuilder.Append(hash[i].ToString("x2"));
             }
 
             return sBuilder.ToString();

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text.Json;
 using Wave_API_Communicator.Models;
 using static Wave_API_Communicator.Models.WaveEventAction;
-using CapabilitiesList = Wave_API_Communicator.Models.WaveEventAction.DeviceAgentManifest;
 
 namespace Wave_API_Communicator.Logic
 {
@@ -32,9 +31,9 @@ namespace Wave_API_Communicator.Logic
                             // Drops the first and last character so the stored value can be parsed
                             // as a single object; this also overwrites Param.value on the device.
                             // A value shorter than two characters throws.
-                            Param.value = Param.value.Substring((1), (Param.value.Length - 2));
-                            CapabilitiesList CapabilityList = JsonSerializer.Deserialize<CapabilitiesList>(Param.value);
-                            device.cameraCapabilities = CapabilityList.value.supportedEventTypeIds;
+                            Param.value = Param.value.Substring(1, Param.value.Length - 2);
+                            DeviceAgentManifest manifest = JsonSerializer.Deserialize<DeviceAgentManifest>(Param.value);
+                            device.cameraCapabilities = manifest.value.supportedEventTypeIds;
                         }
                     }
                 }
@@ -44,11 +43,11 @@ namespace Wave_API_Communicator.Logic
                     // throws.
                     if (device.parameters.deviceAgentManifests != null)
                     {
-                        foreach (DeviceAgentManifest DeviceAgentManifest in device.parameters.deviceAgentManifests)
+                        foreach (DeviceAgentManifest manifest in device.parameters.deviceAgentManifests)
                         {
                             // Each manifest adds its event types to those of the ones before.
                             device.cameraCapabilities ??= new List<string>();
-                            device.cameraCapabilities.AddRange(DeviceAgentManifest.value.supportedEventTypeIds ?? new List<string>());
+                            device.cameraCapabilities.AddRange(manifest.value.supportedEventTypeIds ?? new List<string>());
                         }
                     }
                 }

@@ -33,15 +33,13 @@ namespace Wave_API_Communicator.Logic
                     if (Event.comment.Contains(filter) & Event.comment != string.Empty)
                     {
                         FullEvent FullEvent = new FullEvent();
-                        WaveEvent EventObject = new WaveEvent();
                         // Malformed condition JSON throws and stops the whole list, since nothing
                         // here catches it.
-                        EventObject = JsonSerializer.Deserialize<WaveEvent>(Event.eventCondition, jso);
+                        WaveEvent EventObject = JsonSerializer.Deserialize<WaveEvent>(Event.eventCondition, jso);
 
-                        WaveAction ActionObject = new WaveAction();
-                        ActionObject = JsonSerializer.Deserialize<WaveAction>(Event.actionParams, jso);
+                        WaveAction ActionObject = JsonSerializer.Deserialize<WaveAction>(Event.actionParams, jso);
 
-                        FullEvent.Event = Event; ;
+                        FullEvent.Event = Event;
                         FullEvent.WaveEvent = EventObject;
                         FullEvent.WaveAction = ActionObject;
                         FullEvent.EventType = Event.eventType;
@@ -58,13 +56,11 @@ namespace Wave_API_Communicator.Logic
                 foreach (Event Event in events)
                 {
                     FullEvent FullEvent = new FullEvent();
-                    WaveEvent EventObject = new WaveEvent();
-                    EventObject = JsonSerializer.Deserialize<WaveEvent>(Event.eventCondition, jso);
+                    WaveEvent EventObject = JsonSerializer.Deserialize<WaveEvent>(Event.eventCondition, jso);
 
-                    WaveAction ActionObject = new WaveAction();
-                    ActionObject = JsonSerializer.Deserialize<WaveAction>(Event.actionParams, jso);
+                    WaveAction ActionObject = JsonSerializer.Deserialize<WaveAction>(Event.actionParams, jso);
 
-                    FullEvent.Event = Event; ;
+                    FullEvent.Event = Event;
                     FullEvent.WaveEvent = EventObject;
                     FullEvent.WaveAction = ActionObject;
                     FullEvent.EventType = Event.eventType;
