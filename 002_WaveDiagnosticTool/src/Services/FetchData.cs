@@ -45,7 +45,7 @@ namespace WaveDiagnosticTool.Services
             recordingsThreshold = 0 - (Recordingsthreshold * 60);
 
             // The task is not awaited or kept; cancellation through cts is the only way to end it.
-            Task checkDevicesTask = Task.Run(() => { return CheckDevices(waveEventHandler, SystemAddress, cts.Token); });
+            Task.Run(() => CheckDevices(waveEventHandler, SystemAddress, cts.Token));
         }
 
         /// <summary>
@@ -110,10 +110,9 @@ namespace WaveDiagnosticTool.Services
                         ServerInfo thisServer = serverinfo;
                         Logger.LogMessage($"[DEBUG] Requesting device diagnostic info from server {serverinfo.systemName}");
                         List<DeviceDiagnostic> devicesDiagnostics = await waveEventHandler.GetDeviceDiagnosticsAsync();
-                        List<WaveDevices> wd = new List<WaveDevices>();
                         // If no devices come back, nothing at all is reported this run, not even
                         // the Online entry above, and deviceList is kept for the next comparison.
-                        wd = await waveEventHandler.GetDevicesAsync("", false, "");
+                        List<WaveDevices> wd = await waveEventHandler.GetDevicesAsync("", false, "");
                         if (wd == null || wd.Count == 0)
                         {
                             Logger.LogMessage($"[WARNING] No devices received from {serverinfo.systemName}");
@@ -342,7 +341,7 @@ namespace WaveDiagnosticTool.Services
             // This multiplies the already-negative minutes by 60. With the default 24 that is
             // -86400 minutes, about 60 days back, and it is the value returned only if no branch
             // below sets one.
-            DateTime LatestRecordingDateTime = DateTime.Now.AddMinutes((recordingsThreshold * 60));
+            DateTime LatestRecordingDateTime = DateTime.Now.AddMinutes(recordingsThreshold * 60);
             // If the item exists, update it. Otherwise, add a new item to the list
             if (itemToUpdate != null)
             {
@@ -351,14 +350,12 @@ namespace WaveDiagnosticTool.Services
                 // the cached time is returned as is.
                 if (itemToUpdate.LatestRecording < DateTime.Now.AddMinutes(recordingsThreshold + 60))
                 {
-                    DateTime lastRecordingChunk = await GetLastRecordingChunk(device, waveEventHandler);
-                    LatestRecordingDateTime = lastRecordingChunk;
+                    LatestRecordingDateTime = await GetLastRecordingChunk(device, waveEventHandler);
                     // If the fresh result is older than the cached one, the server is asked once
                     // more. The second answer is stored regardless of its value.
                     if (LatestRecordingDateTime < itemToUpdate.LatestRecording)
                     {
-                        DateTime lastRecordingChunk2 = await GetLastRecordingChunk(device, waveEventHandler);
-                        LatestRecordingDateTime = lastRecordingChunk2;
+                        LatestRecordingDateTime = await GetLastRecordingChunk(device, waveEventHandler);
                     }
                     Logger.LogMessage($"[DEBUG] Updated device {device.name} with last recorded video to {LatestRecordingDateTime} former value was {itemToUpdate.LatestRecording}");
                     itemToUpdate.LatestRecording = LatestRecordingDateTime;
@@ -375,8 +372,7 @@ namespace WaveDiagnosticTool.Services
             {
                 // The first time a camera is seen, its value is always fetched and added to the
                 // cache.
-                DateTime lastRecordingChunk = await GetLastRecordingChunk(device, waveEventHandler);
-                LatestRecordingDateTime = lastRecordingChunk;
+                LatestRecordingDateTime = await GetLastRecordingChunk(device, waveEventHandler);
                 cameraRecordingInfo.Add(new RecordingInfo { CameraID = device.id, LatestRecording = LatestRecordingDateTime });
                 Logger.LogMessage($"[INFO] Added new device {device.name} with last recorded video to {LatestRecordingDateTime}");
 
@@ -392,13 +388,13 @@ namespace WaveDiagnosticTool.Services
         {
             // Uses the same -86400 minute offset as the query below, so an empty result returns
             // the query start.
-            DateTime LatestRecordingDateTime = DateTime.UtcNow.AddMinutes((recordingsThreshold * 60));
-            var chunks = await waveEventHandler.GetRecordingChunksListAsync(device.id, DateTime.UtcNow.AddMinutes((recordingsThreshold * 60)));
+            DateTime LatestRecordingDateTime = DateTime.UtcNow.AddMinutes(recordingsThreshold * 60);
+            var chunks = await waveEventHandler.GetRecordingChunksListAsync(device.id, DateTime.UtcNow.AddMinutes(recordingsThreshold * 60));
             if (chunks.Count > 0)
             {
                 // Only the chunk with the latest start matters, and its start time is in Unix
                 // milliseconds.
-                var item = (chunks).OrderByDescending(obj => obj.startTimeMs).FirstOrDefault();
+                var item = chunks.OrderByDescending(obj => obj.startTimeMs).FirstOrDefault();
                 LatestRecordingDateTime = DateTimeOffset.FromUnixTimeMilliseconds(item.startTimeMs).LocalDateTime;
                 // A duration of -1 or 0 is treated as a recording still in progress, so the camera
                 // counts as recording now.

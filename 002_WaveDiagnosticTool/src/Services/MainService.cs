@@ -108,9 +108,9 @@ namespace WaveDiagnosticTool.Services
             return settings.HashPassword(password);
         }
 
-        public static bool VerifyHash(string hashedPAssword, string password)
+        public static bool VerifyHash(string hashedPassword, string password)
         {
-            return settings.VerifyHash(hashedPAssword, password);
+            return settings.VerifyHash(hashedPassword, password);
         }
 
         public static Settings.AllSettings GetAllSettings()

@@ -19,7 +19,7 @@ namespace WaveDiagnosticTool.Services
         /// Returns false when no mail server is set, when there is nothing to send outside a test,
         /// or when the SMTP send throws. It returns true only after the send call completes.
         /// </summary>
-        public async Task<bool> Send(List<OfflineDevice> OfflineDevicesList, string recepient, SettingsEngine.Settings.Diagnostics settings, string subject, bool Test = false)
+        public async Task<bool> Send(List<OfflineDevice> OfflineDevicesList, string recipient, SettingsEngine.Settings.Diagnostics settings, string subject, bool Test = false)
         {
 
             // Check if mailserver is set
@@ -144,13 +144,13 @@ namespace WaveDiagnosticTool.Services
             // address.
             using MailMessage message = new MailMessage(
                 settings.MailServerUser, // = sender's address
-                recepient, // = recepient's address
+                recipient, // = recipient's address
                 subject, // = subject
                 mailcontent); // = body
 
             // define that the email is in HTML format
             message.IsBodyHtml = true;
-            // client.Send, sends the mail to the recepient
+            // client.Send, sends the mail to the recipient
 
             try
             {
