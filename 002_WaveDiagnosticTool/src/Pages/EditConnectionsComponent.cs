@@ -164,9 +164,9 @@ namespace WaveDiagnosticTool.Pages
         }
         protected async Task DatagridConnectionsRowSelect()
         {
-            await SelectedRuleChanged();
+            await SelectedConnectionChanged();
         }
-        public async Task SelectedRuleChanged()
+        public async Task SelectedConnectionChanged()
         {
         }
         [Parameter(CaptureUnmatchedValues = true)]

@@ -48,13 +48,11 @@ namespace WaveDiagnosticTool.Pages
 #nullable disable
                 );
                 __builder2.AddAttribute(18, "ChildContent", (global::Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
-                    // These limits belong to the two numeric fields below. The offline timeout
-                    // gets a (24) and b (1); the no-recording alert gets c (72) and the same b.
-                    // Both fields are labelled in hours, so changing b moves the bound of both
-                    // fields at once.
-                    int a = 24;
-                    int b = 1;
-                    int c = 72;
+                    // These limits belong to the two numeric fields below. Both fields are labelled
+                    // in hours and share minHours, so changing it moves the bound of both at once.
+                    int maxTimeoutHours = 24;
+                    int minHours = 1;
+                    int maxNoRecordingHours = 72;
 
 #line default
 #line hidden
@@ -213,9 +211,9 @@ namespace WaveDiagnosticTool.Pages
                     __builder3.AddMarkupContent(70, "\n              ");
                     __builder3.OpenElement(71, "div");
                     __builder3.AddAttribute(72, "class", "col-md-10 col-lg-10 col-xl-10");
-                    // The offline-timeout numeric takes a and b as its limits and two-way binds
-                    // timeoutDeviceOffline as an int. Edits are written straight into the field by
-                    // the ValueChanged callback.
+                    // The offline-timeout numeric takes maxTimeoutHours and minHours as its limits
+                    // and two-way binds timeoutDeviceOffline as an int. Edits are written straight
+                    // into the field by the ValueChanged callback.
                     global::__Blazor.WaveDiagnosticTool.Pages.Settings.TypeInference.CreateRadzenNumeric_0(__builder3, 73, 74, 
 #nullable restore
 #line 29 "/home/runner/work/Wave-Diagnostic-Tool/Wave-Diagnostic-Tool/WaveDiagnosticTool/WaveDiagnosticTool/Pages/Settings.razor"
@@ -227,7 +225,7 @@ namespace WaveDiagnosticTool.Pages
                     , 75, 
 #nullable restore
 #line 29 "/home/runner/work/Wave-Diagnostic-Tool/WaveDiagnosticTool/WaveDiagnosticTool/Pages/Settings.razor"
-                                                                 a
+                                                                 maxTimeoutHours
 
 #line default
 #line hidden
@@ -235,7 +233,7 @@ namespace WaveDiagnosticTool.Pages
                     , 76, 
 #nullable restore
 #line 29 "/home/runner/work/Wave-Diagnostic-Tool/WaveDiagnosticTool/WaveDiagnosticTool/Pages/Settings.razor"
-                                                                     b
+                                                                     minHours
 
 #line default
 #line hidden
@@ -278,7 +276,7 @@ namespace WaveDiagnosticTool.Pages
                     __builder3.AddMarkupContent(95, "\n              ");
                     __builder3.OpenElement(96, "div");
                     __builder3.AddAttribute(97, "class", "col-md-10 col-lg-10 col-xl-10");
-                    // Same numeric setup as the offline timeout, but with c instead of a. The
+                    // Same numeric setup as the offline timeout, but with maxNoRecordingHours. The
                     // alert window can go up to 72 where the offline timeout stops at 24.
                     global::__Blazor.WaveDiagnosticTool.Pages.Settings.TypeInference.CreateRadzenNumeric_1(__builder3, 98, 99, 
 #nullable restore
@@ -291,7 +289,7 @@ namespace WaveDiagnosticTool.Pages
                     , 100, 
 #nullable restore
 #line 32 "/home/runner/work/Wave-Diagnostic-Tool/WaveDiagnosticTool/WaveDiagnosticTool/Pages/Settings.razor"
-                                                                 c
+                                                                 maxNoRecordingHours
 
 #line default
 #line hidden
@@ -299,7 +297,7 @@ namespace WaveDiagnosticTool.Pages
                     , 101, 
 #nullable restore
 #line 32 "/home/runner/work/Wave-Diagnostic-Tool/WaveDiagnosticTool/WaveDiagnosticTool/Pages/Settings.razor"
-                                                                     b
+                                                                     minHours
 
 #line default
 #line hidden
