@@ -2,8 +2,6 @@ using System.Reflection;
 using System.Text.Json.Nodes;
 using ArrivalNetLogging;
 using Bunit;
-using Microsoft.Extensions.DependencyInjection;
-using WaveDiagnosticTool.Data;
 using WaveDiagnosticTool.Models;
 using WaveDiagnosticTool.Models.Device;
 using WaveDiagnosticTool.Services;
@@ -25,13 +23,6 @@ namespace WaveDiagnosticTool.Tests
             this.standIn = standIn;
         }
 
-        private static BunitContext LoggedIn()
-        {
-            var ctx = TestApp.Context();
-            ctx.Services.GetRequiredService<LoginState>().SetLogin(true, "admin", "admin");
-            return ctx;
-        }
-
         private static OfflineDevice Entry(string id, string status, double hoursAgo = 0, bool reported = false)
         {
             return new OfflineDevice { Id = id, Name = id, Status = status, ServerId = "test", DateTime = DateTime.Now.AddHours(-hoursAgo), HasBeenReported = reported };
@@ -41,7 +32,7 @@ namespace WaveDiagnosticTool.Tests
         public async Task AConnectionIsAddedAndDeletedWithItsEntries()
         {
             await TestApp.StartMainService();
-            using var ctx = LoggedIn();
+            using var ctx = TestApp.LoggedIn();
             var page = ctx.Render<Pages.EditConnections>();
 
             page.Find("input[name=Textbox0]").Change(WaveStandIn.Address);
@@ -144,7 +135,7 @@ namespace WaveDiagnosticTool.Tests
         public async Task TheLogPageShowsALineAsItIsLogged()
         {
             await TestApp.StartMainService();
-            using var ctx = LoggedIn();
+            using var ctx = TestApp.LoggedIn();
             var page = ctx.Render<Pages.Log>();
 
             Logger.LogMessage("[INFO] A line for the log page");
@@ -158,7 +149,7 @@ namespace WaveDiagnosticTool.Tests
         public async Task ClosedPagesStopTheirRefresh()
         {
             await TestApp.StartMainService();
-            var ctx = LoggedIn();
+            var ctx = TestApp.LoggedIn();
             var timer = (Timer)typeof(Pages.DeviceListComponent).GetField("_timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ctx.Render<Pages.DeviceList>().Instance);
             var periodicTimer = (PeriodicTimer)typeof(Pages.EditConnectionsComponent).GetField("_periodicTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ctx.Render<Pages.EditConnections>().Instance);
 

@@ -1,7 +1,5 @@
 using AngleSharp.Dom;
 using Bunit;
-using Microsoft.Extensions.DependencyInjection;
-using WaveDiagnosticTool.Data;
 using WaveDiagnosticTool.Services;
 
 namespace WaveDiagnosticTool.Tests
@@ -12,8 +10,7 @@ namespace WaveDiagnosticTool.Tests
         private static async Task<(BunitContext, IRenderedComponent<Pages.Settings>)> OpenSettings()
         {
             await TestApp.StartMainService();
-            var ctx = TestApp.Context();
-            ctx.Services.GetRequiredService<LoginState>().SetLogin(true, "admin", "admin");
+            var ctx = TestApp.LoggedIn();
             return (ctx, ctx.Render<Pages.Settings>());
         }
 
@@ -71,8 +68,7 @@ namespace WaveDiagnosticTool.Tests
             await TestApp.StartMainService();
             File.WriteAllText(TestApp.SettingsFile, File.ReadAllText(TestApp.SettingsFile).Replace("\"Diagnostics\"", "\"Unused\""));
             MainService.GetAllSettings();
-            using var ctx = TestApp.Context();
-            ctx.Services.GetRequiredService<LoginState>().SetLogin(true, "admin", "admin");
+            using var ctx = TestApp.LoggedIn();
             var page = ctx.Render<Pages.Settings>();
 
             page.Find("input[name=TxbConnectionUserName]").Change("camuser");

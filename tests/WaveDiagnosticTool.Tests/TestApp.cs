@@ -1,4 +1,5 @@
 using Bunit;
+using Microsoft.Extensions.DependencyInjection;
 using WaveDiagnosticTool.Services;
 
 namespace WaveDiagnosticTool.Tests
@@ -35,6 +36,13 @@ namespace WaveDiagnosticTool.Tests
             var ctx = new BunitContext();
             ctx.JSInterop.Mode = JSRuntimeMode.Loose;
             Startup.ConfigureServices(ctx.Services);
+            return ctx;
+        }
+
+        public static BunitContext LoggedIn()
+        {
+            var ctx = Context();
+            ctx.Services.GetRequiredService<Data.LoginState>().SetLogin(true, "admin", "admin");
             return ctx;
         }
     }
